@@ -1,0 +1,18 @@
+namespace SpaceShooter
+{
+#if WINDOWS || XBOX
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            using (SpaceShooterGame game = new SpaceShooterGame())
+            {
+                game.Run();
+            }
+        }
+    }
+#endif
+}
