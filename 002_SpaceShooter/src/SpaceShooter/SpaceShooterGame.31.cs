@@ -471,7 +471,7 @@ namespace SpaceShooter
 						// with a velocity X of 0 is hidden even while it is alive. The 90° offset
 						// matches the sprite's facing to the angle.
 						if (e.velocity.X != 0)
-						spriteBatch.Draw(e.sprite, e.position, null, Color.White, e.angle + MathHelper.ToRadians(90), new Vector2(e.sprite.Width/2, e.sprite.Height/2), 1,SpriteEffects.None, 0);
+						spriteBatch.Draw(e.sprite, e.position, null, Color.White, (float)(e.angle + MathHelper.ToRadians(90)), new Vector2(e.sprite.Width/2, e.sprite.Height/2), 1,SpriteEffects.None, 0);
 					}}
 				foreach (AlienWeak a in alienWeak)
 				{
@@ -739,7 +739,7 @@ namespace SpaceShooter
 				// The health bar tint takes the same distance-based alpha as the rest of the
 				// panel, so the whole panel fades together.
 				CutColor.A = (byte)a;
-				spriteBatch.Draw(player1.HealthBarBoundary, new Vector2(p1HealthPos.X + 30, p1HealthPos.Y - 2), null, new Color(255,255,255,(byte)a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
+				spriteBatch.Draw(player1.HealthBarBoundary, new Vector2(p1HealthPos.X + 30, p1HealthPos.Y - 2), null, new Color(255,255,255,a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
 				// The origin is the texture's bottom edge and the Y scale is health/maxHealth, so
 				// the bar empties from the top down. For example, 60 of 100 health draws the
 				// bottom 60% of the bar.
@@ -783,7 +783,7 @@ namespace SpaceShooter
 				if (a>255)
 					a=255;
 				CutColor.A = (byte)a;
-				spriteBatch.Draw(player2.HealthBarBoundary, new Vector2(p2HealthPos.X + 30, p2HealthPos.Y - 2), null, new Color(255,255,255,(byte)a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
+				spriteBatch.Draw(player2.HealthBarBoundary, new Vector2(p2HealthPos.X + 30, p2HealthPos.Y - 2), null, new Color(255,255,255,a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
 				spriteBatch.Draw(player2.HealthBar, new Vector2(p2HealthPos.X + 30, p2HealthPos.Y - 2 + player2.HealthBar.Height), null, CutColor, 0, new Vector2(0,player2.HealthBar.Height), new Vector2(1,(float)player2.health/(float)player2.maxHealth), SpriteEffects.None, 0);
 				spriteBatch.Draw(p2HealthText, new Vector2(p2HealthPos.X + 33, p2HealthPos.Y + player2.HealthBar.Height + 4), new Color((byte)255,(byte)255,(byte)255,(byte)a));
 				//energy bar
@@ -820,7 +820,7 @@ namespace SpaceShooter
 				if (a>255)
 					a=255;
 				CutColor.A = (byte)a;
-				spriteBatch.Draw(player3.HealthBarBoundary, new Vector2(p3HealthPos.X + 30, p3HealthPos.Y - 2), null, new Color(255,255,255,(byte)a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
+				spriteBatch.Draw(player3.HealthBarBoundary, new Vector2(p3HealthPos.X + 30, p3HealthPos.Y - 2), null, new Color(255,255,255,a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
 				spriteBatch.Draw(player3.HealthBar, new Vector2(p3HealthPos.X + 30, p3HealthPos.Y - 2 + player3.HealthBar.Height), null, CutColor, 0, new Vector2(0,player3.HealthBar.Height), new Vector2(1,(float)player3.health/(float)player3.maxHealth), SpriteEffects.None, 0);
 				spriteBatch.Draw(p3HealthText, new Vector2(p3HealthPos.X + 33, p3HealthPos.Y + player3.HealthBar.Height + 4), new Color((byte)255,(byte)255,(byte)255,(byte)a));
 				//energy bar
@@ -860,7 +860,7 @@ namespace SpaceShooter
 				if (a>255)
 					a=255;
 				CutColor.A = (byte)a;
-				spriteBatch.Draw(player4.HealthBarBoundary, new Vector2(p4HealthPos.X + 30, p4HealthPos.Y - 2), null, new Color(255,255,255,(byte)a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
+				spriteBatch.Draw(player4.HealthBarBoundary, new Vector2(p4HealthPos.X + 30, p4HealthPos.Y - 2), null, new Color(255,255,255,a), 0, new Vector2(0,0), 1, SpriteEffects.None, 0);
 				spriteBatch.Draw(player4.HealthBar, new Vector2(p4HealthPos.X + 30, p4HealthPos.Y - 2 + player4.HealthBar.Height), null, CutColor, 0, new Vector2(0,player4.HealthBar.Height), new Vector2(1,(float)player4.health/(float)player4.maxHealth), SpriteEffects.None, 0);
 				spriteBatch.Draw(p4HealthText, new Vector2(p4HealthPos.X + 33, p4HealthPos.Y + player4.HealthBar.Height + 4), new Color((byte)255,(byte)255,(byte)255,(byte)a));
 				//energy bar

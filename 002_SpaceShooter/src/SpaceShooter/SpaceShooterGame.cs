@@ -740,22 +740,6 @@ namespace SpaceShooter
         int cash6 = 0;
         #endregion
 
-        //game Modes are set here
-        enum Gamestate
-        {
-            TitleScreen,
-            MainMenu,
-            PlayMenu,
-            MapSelect,
-            SelectScreen,
-            PlayScreen,
-            PauseScreen,
-            CharacterScreen,
-            LeaderScreen,
-            CreditScreen,
-            CommandCenter,
-            EndGame,
-        }
         /// <summary>
         /// Every run begins on the title screen. The menu and gameplay states are reached from
         /// here.
