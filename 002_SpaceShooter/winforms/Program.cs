@@ -1,0 +1,8 @@
+/// <summary>
+/// The program's entry point: Functions.Start runs the game.
+/// </summary>
+static class Program {
+	static int Main(string[] args) {
+		return Functions.Start(args);
+	}
+}
