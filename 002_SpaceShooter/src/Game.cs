@@ -1116,38 +1116,38 @@ public class Game
                 boss.Draw(tex);
                 // Barra de vida del jefe
                 int barW = 200, barH = 12;
-                DrawRectangle(SW / 2 - barW / 2, 50, barW, barH, DARKGRAY);
-                DrawRectangle(SW / 2 - barW / 2, 50, (int)(barW * (boss.HP / (float)boss.MaxHP)), barH, RED);
-                DrawRectangleLines(SW / 2 - barW / 2, 50, barW, barH, WHITE);
+                DrawRectangle(SW / 2 - barW / 2, 50, barW, barH, DarkGray);
+                DrawRectangle(SW / 2 - barW / 2, 50, (int)(barW * (boss.HP / (float)boss.MaxHP)), barH, Red);
+                DrawRectangleLines(SW / 2 - barW / 2, 50, barW, barH, White);
                 
                 // Mostrar nombre del jefe durante el saludo
                 if (bossAudioState == BossAudioState.PlayingSaludo)
                 {
                     string bossName = boss.Name.ToUpper();
                     int nameWidth = MeasureText(bossName, 32);
-                    DrawText(bossName, SW / 2 - nameWidth / 2, SH / 2 - 50, 32, YELLOW);
+                    DrawText(bossName, SW / 2 - nameWidth / 2, SH / 2 - 50, 32, Yellow);
                 }
             }
 
             wall.Draw(texWall.Id != 0 ? texWall : null, wallProtectedTimer > 0f, wallProtectedTimer);
 
             // Texto escalado con la ventana
-            DrawText($"Score: {score}", 12, 12, 20, WHITE);
-            DrawText($"Lives: {lives}", 12, 36, 20, WHITE);
-            DrawText($"Level: {level}", 12, 60, 20, WHITE);
+            DrawText($"Score: {score}", 12, 12, 20, White);
+            DrawText($"Lives: {lives}", 12, 36, 20, White);
+            DrawText($"Level: {level}", 12, 60, 20, White);
             if (player.ShieldCount > 0)
-                DrawText($"Escudo: {player.ShieldCount}", 120, 36, 18, SKYBLUE);
+                DrawText($"Escudo: {player.ShieldCount}", 120, 36, 18, SkyBlue);
             if (player.HasBomb)
-                DrawText($"{Settings.KeyName(Settings.Bomb)}: Bomba", SW - 140, 12, 16, ORANGE);
+                DrawText($"{Settings.KeyName(Settings.Bomb)}: Bomba", SW - 140, 12, 16, Orange);
             if (player.HasBarrier)
-                DrawText($"{Settings.KeyName(Settings.Barrier)}: Barrera", SW - 140, 30, 16, VIOLET);
+                DrawText($"{Settings.KeyName(Settings.Barrier)}: Barrera", SW - 140, 30, 16, Violet);
             
             // Mostrar tiempo restante si no hay key válida (siempre visible por encima de todo)
             if (!keyManager.IsKeyValid && trialTimeRemaining > 0f)
             {
                 int minutes = (int)(trialTimeRemaining / 60f);
                 int seconds = (int)(trialTimeRemaining % 60f);
-                Color timeColor = trialTimeRemaining < TrialDuration ? RED : YELLOW;
+                Color timeColor = trialTimeRemaining < TrialDuration ? Red : Yellow;
                 DrawText($"Tiempo prueba: {minutes:00}:{seconds:00}", SW - 200, SH - 30, 18, timeColor);
             }
         }
@@ -1160,82 +1160,82 @@ public class Game
         if (state == GameState.GameOver)
         {
             DrawRectangle(0, 0, SW, SH, new Color(0, 0, 0, 180));
-            DrawText("GAME OVER", SW / 2 - 120, SH / 2 - 50, 40, RED);
-            DrawText($"Puntuación: {score}", SW / 2 - 80, SH / 2, 24, WHITE);
+            DrawText("GAME OVER", SW / 2 - 120, SH / 2 - 50, 40, Red);
+            DrawText($"Puntuación: {score}", SW / 2 - 80, SH / 2, 24, White);
             int btnW = 260, btnH = 28;
             int cx = SW / 2;
             int r1cy = SH / 2 + 40;
             int r2cy = SH / 2 + 70;
             DrawButton(cx, r1cy + btnH / 2, btnW, btnH, "Reiniciar", menuGameOverIndex == 0);
             DrawButton(cx, r2cy + btnH / 2, btnW, btnH, "Menú principal", menuGameOverIndex == 1);
-            DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, GRAY);
+            DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, Gray);
         }
         EndDrawing();
     }
 
     private void DrawMainMenu()
     {
-        DrawText("SPACE SHOOTER", SW / 2 - 180, SH / 4 - 40, 42, WHITE);
-        DrawText("Petro vs Capitalismo", SW / 2 - 120, SH / 4 + 15, 22, LIGHTGRAY);
+        DrawText("SPACE SHOOTER", SW / 2 - 180, SH / 4 - 40, 42, White);
+        DrawText("Petro vs Capitalismo", SW / 2 - 120, SH / 4 + 15, 22, LightGray);
         int btnW = 280, btnH = 44, cx = SW / 2, startY = SH / 2 - 70, gap = 52;
         DrawButton(cx, startY, btnW, btnH, "Jugar", menuMainIndex == 0);
         DrawButton(cx, startY + gap, btnW, btnH, "Guía", menuMainIndex == 1);
         DrawButton(cx, startY + gap * 2, btnW, btnH, "Controles", menuMainIndex == 2);
         DrawButton(cx, startY + gap * 3, btnW, btnH, Settings.Fullscreen ? "Ventana" : "Pantalla completa", menuMainIndex == 3);
         DrawButton(cx, startY + gap * 4, btnW, btnH, "Salir", menuMainIndex == 4);
-        DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, GRAY);
+        DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, Gray);
     }
 
     private void DrawGuide()
     {
-        DrawText("CÓMO JUGAR", SW / 2 - 100, 70, 32, GOLD);
+        DrawText("CÓMO JUGAR", SW / 2 - 100, 70, 32, Gold);
         int y = 116;
         int lineH = 24;
         int bodySize = 18;
-        DrawText("Objetivo: Destruye enemigos, protege el muro y sobrevive. Cada 100 pts subes de nivel.", 24, y, bodySize, WHITE);
+        DrawText("Objetivo: Destruye enemigos, protege el muro y sobrevive. Cada 100 pts subes de nivel.", 24, y, bodySize, White);
         y += lineH;
-        DrawText("Cada 5 niveles aparece un jefe. Si pierdes todas las vidas o el muro llega a 0, pierdes.", 24, y, bodySize, WHITE);
+        DrawText("Cada 5 niveles aparece un jefe. Si pierdes todas las vidas o el muro llega a 0, pierdes.", 24, y, bodySize, White);
         y += lineH + 8;
-        DrawText("Controles:", 24, y, bodySize, SKYBLUE);
+        DrawText("Controles:", 24, y, bodySize, SkyBlue);
         y += lineH;
-        DrawText($"  {Settings.KeyName(Settings.MoveLeft)} / {Settings.KeyName(Settings.MoveRight)}  Mover", 24, y, bodySize, LIGHTGRAY);
+        DrawText($"  {Settings.KeyName(Settings.MoveLeft)} / {Settings.KeyName(Settings.MoveRight)}  Mover", 24, y, bodySize, LightGray);
         y += lineH;
-        DrawText($"  {Settings.KeyName(Settings.Shoot)}  Disparar", 24, y, bodySize, LIGHTGRAY);
+        DrawText($"  {Settings.KeyName(Settings.Shoot)}  Disparar", 24, y, bodySize, LightGray);
         y += lineH;
-        DrawText($"  {Settings.KeyName(Settings.Bomb)}  Bomba (elimina todos los enemigos)", 24, y, bodySize, ORANGE);
+        DrawText($"  {Settings.KeyName(Settings.Bomb)}  Bomba (elimina todos los enemigos)", 24, y, bodySize, Orange);
         y += lineH;
-        DrawText($"  {Settings.KeyName(Settings.Barrier)}  Barrera (protege el muro unos segundos)", 24, y, bodySize, VIOLET);
+        DrawText($"  {Settings.KeyName(Settings.Barrier)}  Barrera (protege el muro unos segundos)", 24, y, bodySize, Violet);
         y += lineH + 8;
-        DrawText("Power-ups (aguacates): Al destruir enemigos a veces caen. Al tomarlos curas el muro", 24, y, bodySize, WHITE);
+        DrawText("Power-ups (aguacates): Al destruir enemigos a veces caen. Al tomarlos curas el muro", 24, y, bodySize, White);
         y += lineH;
-        DrawText("y obtienes una mejora (bomba, barrera, escudo, disparo rápido o triple).", 24, y, bodySize, WHITE);
+        DrawText("y obtienes una mejora (bomba, barrera, escudo, disparo rápido o triple).", 24, y, bodySize, White);
         y += lineH + 8;
-        DrawText("Jefes: Cada 5 niveles aparece un jefe. Primero saluda (no puedes disparar).", 24, y, bodySize, WHITE);
+        DrawText("Jefes: Cada 5 niveles aparece un jefe. Primero saluda (no puedes disparar).", 24, y, bodySize, White);
         y += lineH;
-        DrawText("Luego combate. Si lo matas, ganas; si te mata o pierdes, el jefe se burla.", 24, y, bodySize, WHITE);
+        DrawText("Luego combate. Si lo matas, ganas; si te mata o pierdes, el jefe se burla.", 24, y, bodySize, White);
         y += lineH + 12;
         int cx = SW / 2;
         int cy = SH - 60;
         DrawButton(cx, cy, 220, 36, "Volver al menú", false);
-        DrawText("ENTER o ESC = Volver", SW / 2 - 80, SH - 22, 16, GRAY);
+        DrawText("ENTER o ESC = Volver", SW / 2 - 80, SH - 22, 16, Gray);
     }
 
     private void DrawPausedMenu()
     {
-        DrawText("PAUSA", SW / 2 - 60, SH / 2 - 130, 36, WHITE);
+        DrawText("PAUSA", SW / 2 - 60, SH / 2 - 130, 36, White);
         int btnW = 280, btnH = 44;
         int cx = SW / 2, startY = SH / 2 - 90;
         DrawButton(cx, startY, btnW, btnH, "Reanudar", menuPausedIndex == 0);
         DrawButton(cx, startY + 50, btnW, btnH, "Reiniciar partida", menuPausedIndex == 1);
         DrawButton(cx, startY + 100, btnW, btnH, "Controles", menuPausedIndex == 2);
         DrawButton(cx, startY + 150, btnW, btnH, "Menú principal", menuPausedIndex == 3);
-        DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, GRAY);
+        DrawText("↑↓ o ratón · ENTER seleccionar", SW / 2 - 120, SH - 30, 16, Gray);
     }
 
     private void DrawSettings()
     {
-        DrawText("CONTROLES", SW / 2 - 80, SH / 2 - 180, 28, WHITE);
-        DrawText(settingsRebind >= 0 ? "Pulsa la nueva tecla..." : "↑↓ o ratón · ENTER cambiar · ESC volver", SW / 2 - 200, SH / 2 - 145, 16, LIGHTGRAY);
+        DrawText("CONTROLES", SW / 2 - 80, SH / 2 - 180, 28, White);
+        DrawText(settingsRebind >= 0 ? "Pulsa la nueva tecla..." : "↑↓ o ratón · ENTER cambiar · ESC volver", SW / 2 - 200, SH / 2 - 145, 16, LightGray);
         KeyboardKey[] keys = { Settings.MoveLeft, Settings.MoveRight, Settings.Shoot, Settings.Bomb, Settings.Barrier, Settings.Pause, Settings.Back, Settings.Restart };
         int rowH = 32;
         int startY = SH / 2 - 140;
@@ -1244,11 +1244,11 @@ public class Game
             int y = startY + i * rowH;
             bool sel = (settingsRebind >= 0 && settingsRebind == i) || (settingsRebind < 0 && menuSettingsIndex == i);
             Color bg = sel ? new Color(90, 90, 140, 255) : new Color(40, 40, 60, 255);
-            Color textCol = sel ? GOLD : WHITE;
+            Color textCol = sel ? Gold : White;
             DrawRectangle(SW / 2 - 200, y, 400, (int)(rowH - 4), bg);
-            DrawRectangleLines(SW / 2 - 200, y, 400, (int)(rowH - 4), sel ? GOLD : WHITE);
+            DrawRectangleLines(SW / 2 - 200, y, 400, (int)(rowH - 4), sel ? Gold : White);
             DrawText(settingsLabels[i], SW / 2 - 190, y + 4, 18, textCol);
-            DrawText(Settings.KeyName(keys[i]), SW / 2 + 80, y + 4, 18, GOLD);
+            DrawText(Settings.KeyName(keys[i]), SW / 2 + 80, y + 4, 18, Gold);
         }
     }
 
@@ -1259,12 +1259,12 @@ public class Game
         // Título
         string title = "TIEMPO DE PRUEBA AGOTADO";
         int titleWidth = MeasureText(title, 36);
-        DrawText(title, SW / 2 - titleWidth / 2, SH / 2 - 150, 36, RED);
+        DrawText(title, SW / 2 - titleWidth / 2, SH / 2 - 150, 36, Red);
         
         // Mensaje
         string msg = "Ingresa una key válida para continuar jugando";
         int msgWidth = MeasureText(msg, 22);
-        DrawText(msg, SW / 2 - msgWidth / 2, SH / 2 - 100, 22, WHITE);
+        DrawText(msg, SW / 2 - msgWidth / 2, SH / 2 - 100, 22, White);
         
         // Caja de texto para la key
         int inputBoxW = 400;
@@ -1273,14 +1273,14 @@ public class Game
         int inputBoxY = SH / 2 - 30;
         
         DrawRectangle(inputBoxX, inputBoxY, inputBoxW, inputBoxH, new Color(40, 40, 60, 255));
-        DrawRectangleLines(inputBoxX, inputBoxY, inputBoxW, inputBoxH, WHITE);
+        DrawRectangleLines(inputBoxX, inputBoxY, inputBoxW, inputBoxH, White);
         
         // Texto de la key (mostrar placeholder si está vacío)
         string displayText = keyInput;
         if (displayText.Length == 0 && !keyValidating)
             displayText = "Ingresa tu key aquí...";
         
-        Color textColor = keyValidating ? YELLOW : (keyInput.Length == 0 ? GRAY : WHITE);
+        Color textColor = keyValidating ? Yellow : (keyInput.Length == 0 ? Gray : White);
         int textWidth = MeasureText(displayText, 20);
         int maxWidth = inputBoxW - 20;
         if (textWidth > maxWidth)
@@ -1300,13 +1300,13 @@ public class Game
         if (!keyValidating && ((int)(GetTime() * 2) % 2 == 0))
         {
             int cursorX = inputBoxX + 10 + (keyInput.Length > 0 ? MeasureText(keyInput, 20) : 0);
-            DrawLine(cursorX, inputBoxY + 10, cursorX, inputBoxY + inputBoxH - 10, WHITE);
+            DrawLine(cursorX, inputBoxY + 10, cursorX, inputBoxY + inputBoxH - 10, White);
         }
 
         // Mensaje de estado
         if (!string.IsNullOrEmpty(keyMessage))
         {
-            Color msgColor = keyMessage.StartsWith("Key válida") ? GREEN : RED;
+            Color msgColor = keyMessage.StartsWith("Key válida") ? Green : Red;
             int stateMsgWidth = MeasureText(keyMessage, 18);
             DrawText(keyMessage, SW / 2 - stateMsgWidth / 2, inputBoxY + inputBoxH + 20, 18, msgColor);
         }
@@ -1314,7 +1314,7 @@ public class Game
         // Instrucciones
         string inst = "Presiona ENTER para validar · ESC para cancelar";
         int instWidth = MeasureText(inst, 16);
-        DrawText(inst, SW / 2 - instWidth / 2, SH - 60, 16, GRAY);
+        DrawText(inst, SW / 2 - instWidth / 2, SH - 60, 16, Gray);
     }
 
     private async Task ValidateKeyOnMenuStart()
@@ -1378,8 +1378,8 @@ public class Game
     private void DrawButton(int cx, int cy, int w, int h, string text, bool selected = false)
     {
         var bg = selected ? new Color(90, 90, 140, 255) : new Color(60, 60, 100, 255);
-        var border = selected ? GOLD : WHITE;
-        var textCol = selected ? GOLD : WHITE;
+        var border = selected ? Gold : White;
+        var textCol = selected ? Gold : White;
         DrawRectangle(cx - w / 2, cy - h / 2, w, h, bg);
         DrawRectangleLines(cx - w / 2, cy - h / 2, w, h, border);
         int tw = MeasureText(text, 22);

@@ -4,14 +4,14 @@ using Raylib_cs;
 
 public static class Settings
 {
-    public static KeyboardKey MoveLeft = KeyboardKey.KEY_A;
-    public static KeyboardKey MoveRight = KeyboardKey.KEY_D;
-    public static KeyboardKey Shoot = KeyboardKey.KEY_SPACE;
-    public static KeyboardKey Bomb = KeyboardKey.KEY_Q;
-    public static KeyboardKey Barrier = KeyboardKey.KEY_E;
-    public static KeyboardKey Pause = KeyboardKey.KEY_ESCAPE;
-    public static KeyboardKey Back = KeyboardKey.KEY_ESCAPE;
-    public static KeyboardKey Restart = KeyboardKey.KEY_R;
+    public static KeyboardKey MoveLeft = KeyboardKey.A;
+    public static KeyboardKey MoveRight = KeyboardKey.D;
+    public static KeyboardKey Shoot = KeyboardKey.Space;
+    public static KeyboardKey Bomb = KeyboardKey.Q;
+    public static KeyboardKey Barrier = KeyboardKey.E;
+    public static KeyboardKey Pause = KeyboardKey.Escape;
+    public static KeyboardKey Back = KeyboardKey.Escape;
+    public static KeyboardKey Restart = KeyboardKey.R;
 
     public static bool Fullscreen { get; set; } = false;
 
@@ -82,7 +82,9 @@ public static class Settings
     }
 
     /// <summary>
-    /// Strips the "KEY_" prefix for display, so KEY_SPACE shows as "SPACE".
+    /// The key's name for display. Raylib-cs spells keys without a prefix, so the enum name shows
+    /// as it is (KeyboardKey.Space shows as "Space", the same name config.txt holds); the "KEY_"
+    /// prefix of the older spelling never occurs, and would be stripped.
     /// </summary>
     public static string KeyName(KeyboardKey k)
     {
