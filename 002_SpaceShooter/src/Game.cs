@@ -124,7 +124,7 @@ public class Game
         while (!WindowShouldClose())
         {
             Update();
-            Draw();
+            if (IsWindowReady()) Draw(); // "Salir" closes the window inside Update
         }
         
         // Guardar el tiempo de prueba restante

@@ -16,4 +16,5 @@ game.Run();
 
 // Shutdown runs in reverse order of setup.
 Raylib_cs.Raylib.CloseAudioDevice();
-Raylib_cs.Raylib.CloseWindow();
+if (Raylib_cs.Raylib.IsWindowReady()) // "Salir" may have closed it already
+    Raylib_cs.Raylib.CloseWindow();
