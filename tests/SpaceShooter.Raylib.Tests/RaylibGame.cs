@@ -12,22 +12,26 @@ using static Raylib_cs.Raylib;
 sealed class RaylibGame : IDisposable
 {
     // raylib's AutomationEventType values.
-    const uint KeyUp = 1, KeyDown = 2, MouseButtonUp = 5, MouseButtonDown = 6, MousePosition = 7, WindowClose = 17;
+    const uint KeyUp = 1, KeyDown = 2, MouseButtonUp = 5, MouseButtonDown = 6, MousePosition = 7, WindowClose = 18;
 
     public static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "SpaceShooter_Temp");
     readonly string folder = Directory.CreateTempSubdirectory("raylib-game-").FullName;
 
     public Game Game { get; private set; } = null!;
 
-    public RaylibGame(bool freshTemp = true, string? config = null)
+    public RaylibGame(string? config = null)
     {
-        if (freshTemp && Directory.Exists(TempRoot))
+        // As in the program, no synchronization context: Run waits on the downloads in place.
+        SynchronizationContext.SetSynchronizationContext(null);
+        if (Directory.Exists(TempRoot))
             Directory.Delete(TempRoot, true);
+        Directory.CreateDirectory(TempRoot);    // as Game's static constructor leaves it
         Directory.SetCurrentDirectory(folder);
         if (config != null)
             File.WriteAllText(Settings.ConfigPath, config);
         ResetSettings();
         Settings.Load();
+        SetTraceLogLevel(TraceLogLevel.Warning);
         InitWindow(Settings.DefaultWidth, Settings.DefaultHeight, "Space Shooter");
         InitAudioDevice();
         SetTargetFPS(60);
@@ -63,11 +67,30 @@ sealed class RaylibGame : IDisposable
         Settings.Fullscreen = false;
     }
 
-    /// <summary>Game.Run as the program calls it, ended after the given time by a window close.</summary>
+    /// <summary>
+    /// Game.Run as the program calls it, ended after the given time by a window close. raylib
+    /// takes the close flag from the window system at every poll, so the close event is repeated
+    /// until the loop sees it.
+    /// </summary>
     public void RunFor(TimeSpan time)
     {
-        using var closer = new Timer(_ => Play(WindowClose), null, time, Timeout.InfiniteTimeSpan);
-        Game.Run();
+        bool done = false;
+        var closer = new Thread(() =>
+        {
+            Thread.Sleep(time);
+            while (!Volatile.Read(ref done))
+                Play(WindowClose);
+        });
+        closer.Start();
+        try
+        {
+            Game.Run();
+        }
+        finally
+        {
+            Volatile.Write(ref done, true);
+            closer.Join();
+        }
     }
 
     public void Frames(int count = 1)
@@ -90,6 +113,8 @@ sealed class RaylibGame : IDisposable
 
     /// <summary>Puts the key down for the next frame (and leaves it down).</summary>
     public void Play(KeyboardKey key) => Play(KeyDown, (int)key);
+
+    public void Release(KeyboardKey key) => Play(KeyUp, (int)key);
 
     public void Hold(KeyboardKey key, int frames)
     {
