@@ -13,33 +13,6 @@ namespace SpaceShooter.Tests
     [Collection("game window")]
     public class JobTests
     {
-        static IEnumerable<int> ToMainMenu(GameDriver game, VirtualPad pad)
-        {
-            yield return 5;
-            foreach (var f in pad.Press(VirtualPad.Start)) yield return f;
-            foreach (var f in game.Until(() => game.State == "MainMenuScreen")) yield return f;
-        }
-
-        static IEnumerable<int> ToOptions(GameDriver game, VirtualPad pad)
-        {
-            foreach (var f in ToMainMenu(game, pad)) yield return f;
-            foreach (var f in pad.Press(VirtualPad.A)) yield return f;          // "Game Modes"
-            Assert.Equal("MMtoOS", game.State);
-            foreach (var f in game.Until(() => game.State == "OptionsScreen")) yield return f;
-            yield return 2;     // the options screen puts the highlight on its first row
-        }
-
-        static IEnumerable<int> ToMatch(GameDriver game, VirtualPad pad)
-        {
-            foreach (var f in ToMainMenu(game, pad)) yield return f;
-            foreach (var f in pad.Press(VirtualPad.DPadUp)) yield return f;     // "Start Game"
-            foreach (var f in pad.Press(VirtualPad.A)) yield return f;
-            Assert.Equal("EquipmentSelect", game.State);
-            foreach (var f in pad.Press(VirtualPad.A)) yield return f;
-            Assert.Equal("ControlsBeforeGame", game.State);
-            foreach (var f in pad.Press(VirtualPad.A)) yield return f;
-            Assert.Equal("MPGameScreen", game.State);
-        }
 
         [Fact]
         public void Screens_LeadIntoEachOtherThroughTheirTransitions_AndTheExitScreenQuits()
@@ -50,7 +23,7 @@ namespace SpaceShooter.Tests
         static IEnumerable<int> Screens_LeadIntoEachOtherThroughTheirTransitions_AndTheExitScreenQuitsScript(GameDriver game)
         {
             var pad = new VirtualPad();
-            foreach (var f in ToOptions(game, pad)) yield return f;
+            foreach (var f in Routes.ToOptions(game, pad)) yield return f;
 
             // Controls (row 8, up from the first row through Back) and back with B.
             for (int i = 0; i < 2; i++)
@@ -94,7 +67,7 @@ namespace SpaceShooter.Tests
         static IEnumerable<int> Options_ChangeDifficultyAndMap_TurnTheMusicOffAndOnScript(GameDriver game)
         {
             var pad = new VirtualPad();
-            foreach (var f in ToOptions(game, pad)) yield return f;
+            foreach (var f in Routes.ToOptions(game, pad)) yield return f;
             Assert.Equal(4, game.Get<int>("MenuSelection"));      // the game type row
             Assert.Equal(4, game.Get<int>("gameType"));           // Alien Invasion has a difficulty
 
@@ -114,11 +87,12 @@ namespace SpaceShooter.Tests
 
             foreach (var f in pad.Press(VirtualPad.DPadDown)) yield return f;
             Assert.True(game.Get<bool>("musicOn"));
-            Assert.True(game.Get<Cue>("menuSong").IsPlaying);
-            var playing = game.Get<Cue>("menuSong");
+            var played = game.Get<Cue>("menuSong");
             foreach (var f in pad.Press(VirtualPad.DPadRight)) yield return f;
             Assert.False(game.Get<bool>("musicOn"));
-            Assert.True(playing.IsStopped);
+            Assert.True(played.IsStopped);
+            Assert.NotSame(played, game.Get<Cue>("menuSong"));      // a fresh cue waits, unplayed
+            Assert.False(game.Get<Cue>("menuSong").IsPlaying);
             foreach (var f in pad.Press(VirtualPad.DPadRight)) yield return f;
             Assert.True(game.Get<bool>("musicOn"));
             Assert.True(game.Get<Cue>("menuSong").IsPlaying);
