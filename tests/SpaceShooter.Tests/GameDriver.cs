@@ -111,6 +111,8 @@ namespace SpaceShooter.Tests
             DPadUp = 11, DPadDown = 12, DPadLeft = 13, DPadRight = 14;
         // SDL_GameControllerAxis order.
         public const int LeftX = 0, LeftY = 1, RightX = 2, RightY = 3, LeftTrigger = 4, RightTrigger = 5;
+        // SDL maps a trigger's full axis range onto 0 to 1, so a released trigger sits at the minimum.
+        public const short TriggerReleased = short.MinValue;
 
         readonly int deviceIndex;
         readonly IntPtr joystick;
@@ -120,6 +122,8 @@ namespace SpaceShooter.Tests
             deviceIndex = Sdl.SDL_JoystickAttachVirtual(1, 6, 15, 0);
             Assert.True(deviceIndex >= 0, "SDL could not attach a virtual gamepad");
             joystick = Sdl.SDL_JoystickOpen(deviceIndex);
+            Axis(LeftTrigger, TriggerReleased);
+            Axis(RightTrigger, TriggerReleased);
             Sdl.Attached.Add(this);
         }
 

@@ -105,13 +105,13 @@ namespace SpaceShooter.Tests
             var position = game.Get<Vector2>("p1position");
             pad.Axis(VirtualPad.LeftTrigger, 32767);
             yield return 30;
-            pad.Axis(VirtualPad.LeftTrigger, 0);
+            pad.Axis(VirtualPad.LeftTrigger, VirtualPad.TriggerReleased);
             Assert.NotEqual(position, game.Get<Vector2>("p1position"));
 
             Assert.False(AnyAlive(game, "p1Bullet"));
             pad.Axis(VirtualPad.RightTrigger, 32767);
             yield return 2;
-            pad.Axis(VirtualPad.RightTrigger, 0);
+            pad.Axis(VirtualPad.RightTrigger, VirtualPad.TriggerReleased);
             Assert.True(AnyAlive(game, "p1Bullet"));
 
             // The radial pickup lands on the ship: A then fires the radial shot.
@@ -124,6 +124,47 @@ namespace SpaceShooter.Tests
             Assert.False(AnyAlive(game, "p1Radial"));
             foreach (var f in pad.Press(VirtualPad.A)) yield return f;
             Assert.True(AnyAlive(game, "p1Radial"));
+        }
+
+        [Fact]
+        public void PowerWeapons_EachFiresItsOwnShots()
+        {
+            ScriptHost.Play(GetType(), nameof(PowerWeaponsScript));
+        }
+
+        static IEnumerable<int> PowerWeaponsScript(GameDriver game)
+        {
+            var pad = new VirtualPad();
+            foreach (var f in Routes.ToMatch(game, pad)) yield return f;
+            var player1 = game.Get<GameObject>("player1");
+
+            // Picked-up super weapons fire with A (the death bullet costs 200 shield).
+            foreach (var (weapon, shots) in new[] { (2, "p1SpreadShot"), (4, "p1DeathBullet"), (5, "p1Mine") })
+            {
+                player1.superWeapon = weapon;
+                player1.shieldPercent = 400;
+                Assert.False(AnyAlive(game, shots));
+                foreach (var f in pad.Press(VirtualPad.A)) yield return f;
+                Assert.True(AnyAlive(game, shots), shots);
+            }
+            player1.superWeapon = 3;
+            player1.shieldPercent = 400;
+            pad.Down(VirtualPad.A);
+            yield return 2;
+            Assert.True(game.Get<LightningThrower>("p1LightningThrower").shooting);
+            pad.Up(VirtualPad.A);
+
+            // The minigun and the big gun take the right trigger in place of the laser.
+            foreach (var (weapon, shots) in new[] { (1, "p1Minigun"), (2, "p1Biggun") })
+            {
+                player1.weapon = weapon;
+                pad.Axis(VirtualPad.RightTrigger, 32767);
+                yield return 1;
+                yield return 2;
+                pad.Axis(VirtualPad.RightTrigger, VirtualPad.TriggerReleased);
+                yield return 1;
+                Assert.True(AnyAlive(game, shots), shots);
+            }
         }
 
         [Fact]
@@ -142,7 +183,7 @@ namespace SpaceShooter.Tests
             var position = game.Get<Vector2>("p1position");
             pad.Axis(VirtualPad.LeftTrigger, 32767);
             yield return 20;
-            pad.Axis(VirtualPad.LeftTrigger, 0);
+            pad.Axis(VirtualPad.LeftTrigger, VirtualPad.TriggerReleased);
             Assert.Equal(position, game.Get<Vector2>("p1position"));        // nothing moves
             foreach (var f in pad.Press(VirtualPad.Start)) yield return f;
             Assert.Equal("MPGameScreen", game.State);
