@@ -262,6 +262,35 @@ namespace SpaceShooter.Tests
         }
 
         [Fact]
+        public void ThePlanet_TakesTheShotsOfAliensAimingAtIt_PlusTheDifficulty()
+        {
+            ScriptHost.Play(GetType(), nameof(PlanetScript));
+        }
+
+        static IEnumerable<int> PlanetScript(GameDriver game)
+        {
+            var pad = new VirtualPad();
+            foreach (var f in Routes.ToMatch(game, pad)) yield return f;
+            game.Set("gameType", 8);                                        // Planet Defense
+            game.Set("levelOfDifficulty", 1);
+            var aliens = game.Get<AlienMedium[]>("alienMedium");
+            var shots = game.Get<EnemyBullet[]>("enemyMediumBullet");
+            // Each shot belongs to the alien of the same number, the last one too.
+            foreach (int i in new[] { 0, shots.Length - 1 })
+            {
+                int health = game.Get<int>("planetHealth");
+                aliens[i].targetChoice = 0;
+                shots[i].alive = true;
+                shots[i].timeLeft = shots[i].life;
+                shots[i].velocity = Vector2.Zero;
+                shots[i].position = game.Get<Vector2>("planetPosition");
+                yield return 1;
+                Assert.False(shots[i].alive);
+                Assert.Equal(health - 3, game.Get<int>("planetHealth"));
+            }
+        }
+
+        [Fact]
         public void TheScoreLimitEndsScoringModes_ForPlayersAndForTeams()
         {
             ScriptHost.Play(GetType(), nameof(ScoringScript));

@@ -17,7 +17,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemyMediumBulletUpdate()
         {
-            int bID = 0;
+            int bID = -1;
             foreach (EnemyBullet bullet in enemyMediumBullet)
             {
                 bID++;
@@ -207,7 +207,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemyWeakBulletUpdate()
         {
-            int bID = 0;
+            int bID = -1;
             foreach (EnemyBullet bullet in enemyWeakBullet)
             {
                 bID++;
@@ -385,7 +385,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemySwarmBulletUpdate()
         {
-            int bID = 0;
+            int bID = -1;
             foreach (EnemyBullet bullet in enemySwarmBullet)
             {
                 bID++;
