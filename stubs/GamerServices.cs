@@ -15,7 +15,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public static class Guide
     {
-        public static bool IsVisible { get; private set; }
+        public static bool IsVisible => false;
 
         public static bool IsTrialMode { get; internal set; } = true;
 
