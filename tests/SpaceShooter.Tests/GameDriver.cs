@@ -11,7 +11,7 @@ namespace SpaceShooter.Tests
     /// <summary>
     /// Runs the game as Program.Main does (new SpaceShooterGame, Run) with a component that plays a
     /// script: each step runs inside a frame's Update and yields how many frames to let pass.
-    /// Input reaches the game the way SDL hands it over: virtual gamepads and pushed key events.
+    /// Input reaches the game the way SDL hands it over: virtual gamepads.
     /// </summary>
     sealed class GameDriver : GameComponent
     {
@@ -80,13 +80,6 @@ namespace SpaceShooter.Tests
 
         /// <summary>The game's private screen state, by name.</summary>
         public string State => FieldOf("state").GetValue(Shooter).ToString();
-
-        public void SetState(string state) =>
-            FieldOf("state").SetValue(Shooter, Enum.Parse(FieldOf("state").FieldType, state));
-
-        public object Call(string method, params object[] args) =>
-            typeof(SpaceShooterGame).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(Shooter, args);
 
         static FieldInfo FieldOf(string name) =>
             typeof(SpaceShooterGame).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
@@ -171,17 +164,7 @@ namespace SpaceShooter.Tests
         [DllImport(Lib)] public static extern void SDL_JoystickClose(IntPtr joystick);
         [DllImport(Lib)] public static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport(Lib)] public static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
-        [DllImport(Lib)] static extern int SDL_PushEvent(byte[] sdlEvent);
 
-        /// <summary>Pushes an SDL key event (SDL_KeyboardEvent in a 56-byte SDL_Event).</summary>
-        public static void Key(int keycode, bool down)
-        {
-            var ev = new byte[56];
-            BitConverter.GetBytes(down ? 0x300 : 0x301).CopyTo(ev, 0);
-            ev[12] = (byte)(down ? 1 : 0);
-            BitConverter.GetBytes(keycode).CopyTo(ev, 20);
-            SDL_PushEvent(ev);
-        }
 
         internal static void DetachAll()
         {

@@ -291,6 +291,37 @@ namespace SpaceShooter.Tests
         }
 
         [Fact]
+        public void APlayerShotDamagesAnAlien_AndTheKillPaysScoreAndCash()
+        {
+            ScriptHost.Play(GetType(), nameof(AlienScript));
+        }
+
+        static IEnumerable<int> AlienScript(GameDriver game)
+        {
+            var pad = new VirtualPad();
+            foreach (var f in Routes.ToMatch(game, pad)) yield return f;
+            var alien = game.Get<AlienWeak[]>("alienWeak")[0];
+            var shot = game.Get<Bullet[]>("p1Bullet")[0];
+            alien.alive = true;
+            alien.health = 20;
+            alien.velocity = Vector2.Zero;
+            alien.position = new Vector2(900, 500);
+            int score = game.Get<int>("score1"), cash = game.Get<int>("cash1");
+            foreach (bool killed in new[] { false, true })
+            {
+                shot.alive = true;
+                shot.timeLeft = shot.life;
+                shot.velocity = Vector2.Zero;
+                shot.position = alien.position;
+                yield return 1;
+                Assert.False(shot.alive);
+                Assert.Equal(!killed, alien.alive);
+            }
+            Assert.Equal(score + game.Get<int>("pointsFromWeak"), game.Get<int>("score1"));
+            Assert.Equal(cash + 1, game.Get<int>("cash1"));
+        }
+
+        [Fact]
         public void TheScoreLimitEndsScoringModes_ForPlayersAndForTeams()
         {
             ScriptHost.Play(GetType(), nameof(ScoringScript));
