@@ -309,7 +309,7 @@ namespace SpaceShooter
 
             // AlphaBlend with the default deferred sort: sprites stack in call order, so later
             // draws (haze, overlay text) appear on top.
-            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             switch (state)
             {
