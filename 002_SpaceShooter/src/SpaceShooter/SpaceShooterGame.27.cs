@@ -307,8 +307,8 @@ namespace SpaceShooter
         {
             GraphicsDevice.Clear(Color.Black);
 
-            // AlphaBlend with the default deferred sort: sprites stack in call order, so later
-            // draws (haze, overlay text) appear on top.
+            // Straight (non-premultiplied) alpha with the default deferred sort: sprites stack in
+            // call order, so later draws (haze, overlay text) appear on top.
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             switch (state)
