@@ -202,10 +202,10 @@ public class BasicForm : System.Windows.Forms.Form {
 		oPlayer.Location = new System.Drawing.Point(275, 416);
 		oPlayer.Visible = true;
 		
-		// New arrays each round, so the null checks below always create fresh boxes and the old
-		// stars and shots stay in Controls.
-		oStars = new PictureBox[15];
-		oMunitions = new PictureBox[3];
+		// The arrays are created once, so in later rounds the null checks below reuse the
+		// existing star and shot boxes.
+		oStars = oStars ?? new PictureBox[15];
+		oMunitions = oMunitions ?? new PictureBox[3];
 		oRandom = new Random();
 		
 		oShootMedia = new WMPLib.WindowsMediaPlayerClass();
@@ -381,18 +381,17 @@ public class BasicForm : System.Windows.Forms.Form {
 	/// Captura del evento KeyUp
 	/// </summary>
 	public void BasicForm_KeyUp(System.Object sender, System.Windows.Forms.KeyEventArgs e) {
-		// While paused, movement timers are not stopped on key release, so a key let go during the
-		// pause keeps the ship moving after it.
-		if (e.KeyCode == System.Windows.Forms.Keys.Left && !bPaused) {
+		// Movement timers are stopped on key release, also while paused.
+		if (e.KeyCode == System.Windows.Forms.Keys.Left) {
 			oLeftMoveTimer.Stop();
 		}
-		if (e.KeyCode == System.Windows.Forms.Keys.Right && !bPaused) {
+		if (e.KeyCode == System.Windows.Forms.Keys.Right) {
 			oRightMoveTimer.Stop();
 		}
-		if (e.KeyCode == System.Windows.Forms.Keys.Up && !bPaused) {
+		if (e.KeyCode == System.Windows.Forms.Keys.Up) {
 			oUpMoveTimer.Stop();
 		}
-		if (e.KeyCode == System.Windows.Forms.Keys.Down && !bPaused) {
+		if (e.KeyCode == System.Windows.Forms.Keys.Down) {
 			oDownMoveTimer.Stop();		
 		}
 		
