@@ -470,6 +470,11 @@ namespace SpaceShooter
                     team1Score = team1Score1 + team1Score2 + team1Score3 + team1Score4;
                     team2Score = team2Score1 + team2Score2 + team2Score3 + team2Score4;
                 }
+                else
+                {
+                    team1Score = 0;
+                    team2Score = 0;
+                }
 
                 if (keyBoardJoined >= 1)
                 {
@@ -2887,6 +2892,8 @@ namespace SpaceShooter
                                 alienWeak.velocity.Y *= -1;
                                 alienWeak.position.Y += alienWeak.velocity.Y;
                             }
+
+                            alienWeak.position += alienWeak.velocity;
 
                             //Alien gets killed if not in game screen
                             if (alienWeak.position.X < screenSizerTLpos.X || alienWeak.position.X > screenSizerBRpos.X ||
