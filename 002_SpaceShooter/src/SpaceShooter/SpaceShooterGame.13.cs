@@ -1173,7 +1173,7 @@ namespace SpaceShooter
 							}
 							return;
 						}
-						else if (S1.rectangle.Intersects(planetRect) && (gameType == 8) && (alienStrong[enemyBulletIndex].targetChoice <= 0) && (enemyStrongBullet[enemyBulletIndex].alive == true))
+						else if (S1.rectangle.Intersects(planetRect) && (gameType == 8) && (alienStrong[enemyBulletIndex - 1].targetChoice <= 0) && (enemyStrongBullet[enemyBulletIndex - 1].alive == true))
 						{
 							S1.alive = false;
 							S1.timeLeft = S1.life;
