@@ -17,7 +17,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemyMediumBulletUpdate()
         {
-            int bID = -1;
+            int bID = 0;
             foreach (EnemyBullet bullet in enemyMediumBullet)
             {
                 bID++;
@@ -184,7 +184,7 @@ namespace SpaceShooter
                     // alien has a targetChoice of 0 or less.
                     if (bullet.rectangle.Intersects(planetRect) && gameType ==8)
                     {
-                        if (alienMedium[bID].targetChoice <= 0 && enemyMediumBullet[bID].alive == true)
+                        if (alienMedium[bID - 1].targetChoice <= 0 && enemyMediumBullet[bID - 1].alive == true)
                         {
                             bullet.alive = false;
                             bullet.timeLeft = bullet.life;
@@ -207,7 +207,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemyWeakBulletUpdate()
         {
-            int bID = -1;
+            int bID = 0;
             foreach (EnemyBullet bullet in enemyWeakBullet)
             {
                 bID++;
@@ -365,7 +365,7 @@ namespace SpaceShooter
                     // targetChoice of 0 or less.
                     if (bullet.rectangle.Intersects(planetRect) && gameType == 8)
                     {
-                        if (alienWeak[bID].targetChoice <= 0 && enemyWeakBullet[bID].alive == true)
+                        if (alienWeak[bID - 1].targetChoice <= 0 && enemyWeakBullet[bID - 1].alive == true)
                         {
                             bullet.alive = false;
                             bullet.timeLeft = bullet.life;
@@ -385,7 +385,7 @@ namespace SpaceShooter
         /// </summary>
         private void enemySwarmBulletUpdate()
         {
-            int bID = -1;
+            int bID = 0;
             foreach (EnemyBullet bullet in enemySwarmBullet)
             {
                 bID++;
@@ -537,7 +537,7 @@ namespace SpaceShooter
                     // targetChoice of 0 or less.
                     if (bullet.rectangle.Intersects(planetRect) && gameType == 8)
                     {
-                        if (alienSwarm[bID].targetChoice <= 0 && enemySwarmBullet[bID].alive == true)
+                        if (alienSwarm[bID - 1].targetChoice <= 0 && enemySwarmBullet[bID - 1].alive == true)
                         {
                             bullet.alive = false;
                             bullet.timeLeft = bullet.life;
