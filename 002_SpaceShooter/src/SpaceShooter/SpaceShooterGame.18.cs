@@ -87,7 +87,7 @@ namespace SpaceShooter
                         // One index walks the weak, medium and strong arrays together. All three
                         // arrays and their rectangle arrays must hold at least maxAlienRect
                         // entries.
-                        for (int i = 0; i < maxAlienRect; i++)
+                        for (int i = 0; i < maxAlienRect && bullet.alive; i++)
                         {
                             if (alienWeak[i].alive)
                                 if (bulletRect.Intersects(alienWeakRect[i]))
@@ -138,7 +138,7 @@ namespace SpaceShooter
                         // never pays score or cash.
                         foreach (AsteroidSmall asteroid in asteroidSmall)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -148,7 +148,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidMedium asteroid in asteroidMedium)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -158,7 +158,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidBig asteroid in asteroidBig)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -170,25 +170,27 @@ namespace SpaceShooter
 
                     //preventing minigun collision detection, duplicate shield, and player team detection
 
+                    if (!bullet.alive)
+                        continue;
                     if (bulletRect.Intersects(p1ShieldRect) && p1ShieldOn)
                     {
                 		// Only players 1 to 3 have their shields checked. Player 4's own shield is
                 		// left out so it does not swallow player 4's own bullets.
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
                     if (bulletRect.Intersects(p2ShieldRect) && p2ShieldOn)
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
                     if (bulletRect.Intersects(p3ShieldRect) && p3ShieldOn)
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
 
                     // In game types 1 to 4 and 6 to 8, a hit only lands when the target's team
@@ -221,7 +223,7 @@ namespace SpaceShooter
                             p1DeathHere(p1position);
                             p1position = p1Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player2Rect) && player2.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -244,7 +246,7 @@ namespace SpaceShooter
                             p2DeathHere(p2position);
                             p2position = p2Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player3Rect) && player3.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -267,7 +269,7 @@ namespace SpaceShooter
                             p3DeathHere(p3position);
                             p3position = p3Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // Player 5 can only be hit once at least one keyboard player has joined.
@@ -292,7 +294,7 @@ namespace SpaceShooter
                             p5DeathHere(p5position);
                             p5position = p5Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // Player 6 can only be hit when keyBoardJoined is exactly 2.
@@ -317,7 +319,7 @@ namespace SpaceShooter
                             p6DeathHere(p6position);
                             p6position = p6Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // Aging happens once per frame in flight. With life 30, a bullet is spent
@@ -396,7 +398,7 @@ namespace SpaceShooter
 
                         // The weak, medium and strong arrays share this index, so each must hold
                         // at least maxAlienRect entries.
-                        for (int i = 0; i < maxAlienRect; i++)
+                        for (int i = 0; i < maxAlienRect && bullet.alive; i++)
                         {
                             if (alienWeak[i].alive)
                                 if (bulletRect.Intersects(alienWeakRect[i]))
@@ -443,7 +445,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidSmall asteroid in asteroidSmall)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 // Asteroid hits do a flat 10 damage and pay nothing to player 3.
                                 asteroid.health -= 10;
@@ -454,7 +456,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidMedium asteroid in asteroidMedium)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -464,7 +466,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidBig asteroid in asteroidBig)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -476,25 +478,27 @@ namespace SpaceShooter
 
                     //preventing minigun collision detection, duplicate shield, and player team detection
 
+                    if (!bullet.alive)
+                        continue;
                     if (bulletRect.Intersects(p1ShieldRect) && p1ShieldOn)
                     {
                 		// Player 3's own shield is not checked, so it never blocks player 3's own
                 		// bullets.
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
                     if (bulletRect.Intersects(p2ShieldRect) && p2ShieldOn)
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
                     if (bulletRect.Intersects(p4ShieldRect) && p4ShieldOn)
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
 
                     // In game types 1 to 4 and 6 to 8, a teammate of player 3 cannot be hit. Other
@@ -521,7 +525,7 @@ namespace SpaceShooter
                             p1DeathHere(p1position);
                             p1position = p1Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player2Rect) && player2.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -544,7 +548,7 @@ namespace SpaceShooter
                             p2DeathHere(p2position);
                             p2position = p2Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player4Rect) && player4.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -567,7 +571,7 @@ namespace SpaceShooter
                             p4DeathHere(p4position);
                             p4position = p4Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // Player 5 is only a target with at least one keyboard player joined, and
@@ -593,7 +597,7 @@ namespace SpaceShooter
                             p5DeathHere(p5position);
                             p5position = p5Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player6Rect) && player6.alive && keyBoardJoined == 2 && ((gameType != 1
@@ -617,7 +621,7 @@ namespace SpaceShooter
                             p6DeathHere(p6position);
                             p6position = p6Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // With no hit this frame, the bullet ages by one. At zero it is spent and its
@@ -696,7 +700,7 @@ namespace SpaceShooter
 
                         // This index is shared by the weak, medium and strong arrays. Each needs
                         // at least maxAlienRect entries.
-                        for (int i = 0; i < maxAlienRect; i++)
+                        for (int i = 0; i < maxAlienRect && bullet.alive; i++)
                         {
                             if (alienWeak[i].alive)
                                 if (bulletRect.Intersects(alienWeakRect[i]))
@@ -743,7 +747,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidSmall asteroid in asteroidSmall)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 // The flat 10 damage to asteroids does not depend on MinigunDamage
                                 // and pays no score or cash.
@@ -755,7 +759,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidMedium asteroid in asteroidMedium)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -765,7 +769,7 @@ namespace SpaceShooter
 
                         foreach (AsteroidBig asteroid in asteroidBig)
 
-                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive && bullet.alive)
                             {
                                 asteroid.health -= 10;
                                 bullet.alive = false;
@@ -777,6 +781,8 @@ namespace SpaceShooter
 
                     //preventing minigun collision detection, duplicate shield, and player team detection
 
+                    if (!bullet.alive)
+                        continue;
                     if (bulletRect.Intersects(p1ShieldRect) && p1ShieldOn)
 
                     {
@@ -784,7 +790,7 @@ namespace SpaceShooter
                 		// through it.
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(p3ShieldRect) && p3ShieldOn)
@@ -792,14 +798,14 @@ namespace SpaceShooter
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
                     if (bulletRect.Intersects(p4ShieldRect) && p4ShieldOn)
 
                     {
                 		bullet.alive = false;
                         bullet.timeLeft = bullet.life;
-                        return;
+                        continue;
                     }
 
 
@@ -827,7 +833,7 @@ namespace SpaceShooter
                             p1DeathHere(p1position);
                             p1position = p1Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player3Rect) && player3.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -850,7 +856,7 @@ namespace SpaceShooter
                             p3DeathHere(p3position);
                             p3position = p3Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player4Rect) && player4.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4
@@ -873,7 +879,7 @@ namespace SpaceShooter
                             p4DeathHere(p4position);
                             p4position = p4Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // Players 5 and 6 are only targets when enough keyboard players have joined:
@@ -899,7 +905,7 @@ namespace SpaceShooter
                             p5DeathHere(p5position);
                             p5position = p5Start;
                         }
-                        return;
+                        continue;
                     }
 
                     if (bulletRect.Intersects(player6Rect) && player6.alive && keyBoardJoined == 2 && ((gameType != 1
@@ -923,7 +929,7 @@ namespace SpaceShooter
                             p6DeathHere(p6position);
                             p6position = p6Start;
                         }
-                        return;
+                        continue;
                     }
 
                     // A bullet that hit nothing this frame loses one frame of life. At zero it is
