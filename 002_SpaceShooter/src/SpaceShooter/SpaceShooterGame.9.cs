@@ -184,8 +184,9 @@ namespace SpaceShooter
             // Planet health starts at 255.
             planetHealth = 255;
             alienStartTimer = 10;
-            // Uses whatever level holds at this point, because level is only set to 1 further
-            // down. Integer division means level must be non-zero. With level 1 and
+            level = 1;
+            // Uses level 1, set just above, for the first level of the new match.
+            // Integer division means level must be non-zero. With level 1 and
             // levelOfDifficulty 0, the bounds are (3000-16)/4+99+5 = 850 and (5500-16)/4+99+5 =
             // 1475, and Random.Next never returns the upper bound.
             alienSwarmTimer = rand.Next((3000 - 4 * (4 + levelOfDifficulty)) / (4 * level) + (100 - level) + 5, (5500 - 4 * (4 + levelOfDifficulty)) / (4 * level) + (100 - level) + 5);
