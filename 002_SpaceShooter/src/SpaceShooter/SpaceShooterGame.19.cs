@@ -61,8 +61,8 @@ namespace SpaceShooter
 
 					if (bullet.alive)
 					{
-						// Each alien list stops at its first hit. A single bullet still checks
-						// every later list in the same frame.
+						// Each alien list stops at its first hit, and a spent bullet checks no
+						// later list.
 						for (int i = 0; i < maxAlienSwarmRect; i++)
 							if (alienSwarm[i].alive)
 							{
@@ -86,7 +86,7 @@ namespace SpaceShooter
 
 						// The weak, medium and strong arrays share one index range, maxAlienRect.
 						// All three must hold at least that many entries.
-						for (int i = 0; i < maxAlienRect; i++)
+						for (int i = 0; i < maxAlienRect && bullet.alive; i++)
 						{
 							if (alienWeak[i].alive)
 							{
@@ -139,7 +139,7 @@ namespace SpaceShooter
 
 						foreach (AsteroidSmall small in asteroidSmall)
 						{
-							if (rectCheck.Intersects(small.rectangle) && small.alive)
+							if (rectCheck.Intersects(small.rectangle) && small.alive && bullet.alive)
 							{
 								// Asteroids take a fixed 10 damage per bullet, not MinigunDamage,
 								// and no score or cash is awarded here.
@@ -152,7 +152,7 @@ namespace SpaceShooter
 
 						foreach (AsteroidMedium midium in asteroidMedium)
 						{
-							if (rectCheck.Intersects(midium.rectangle) && midium.alive)
+							if (rectCheck.Intersects(midium.rectangle) && midium.alive && bullet.alive)
 							{
 								midium.health -= 10;
 								bullet.alive = false;
@@ -163,7 +163,7 @@ namespace SpaceShooter
 
 						foreach (AsteroidBig big in asteroidBig)
 						{
-							if (rectCheck.Intersects(big.rectangle) && big.alive)
+							if (rectCheck.Intersects(big.rectangle) && big.alive && bullet.alive)
 							{
 								big.health -= 10;
 								bullet.alive = false;
@@ -173,27 +173,27 @@ namespace SpaceShooter
 						}
 					}
 
+					if (!bullet.alive)
+						continue;
 					// A raised shield absorbs the bullet before any ship check. Only the first
 					// matching branch in this chain applies.
 					if (rectCheck.Intersects(p2ShieldRect) && p2ShieldOn)
 					{
 						bullet.alive = false;
 						bullet.timeLeft = bullet.life;
-						// Return leaves the whole method, so bullets after this one in p1Minigun
-						// are not updated this frame.
-						return;
+						continue;
 					}
 					else if (rectCheck.Intersects(p3ShieldRect) && p3ShieldOn)
 					{
 						bullet.alive = false;
 						bullet.timeLeft = bullet.life;
-						return;
+						continue;
 					}
 					else if (rectCheck.Intersects(p4ShieldRect) && p4ShieldOn)
 					{
 						bullet.alive = false;
 						bullet.timeLeft = bullet.life;
-						return;
+						continue;
 					}
 					else if (((rectCheck.Intersects(player2Rect) && player2.alive) && (gameType == 1 || gameType == 2 || gameType == 3 || gameType == 4 || gameType == 6 || gameType == 7 || gameType == 8) && p1Team != p2Team) || ((rectCheck.Intersects(player2Rect) && player2.alive) && gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8))
 					{
@@ -222,7 +222,7 @@ namespace SpaceShooter
 							p2DeathHere(p2position);
 							p2position = p2Start;
 						}
-						return;
+						continue;
 					}
 					else if (((rectCheck.Intersects(player3Rect) && player3.alive) && (gameType == 1 || gameType == 2 || gameType == 3 || gameType == 4 || gameType == 6 || gameType == 7 || gameType == 8) && p1Team != p3Team) || ((rectCheck.Intersects(player3Rect) && player3.alive) && gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8))
 					{
@@ -245,7 +245,7 @@ namespace SpaceShooter
 							p3DeathHere(p3position);
 							p3position = p3Start;
 						}
-						return;
+						continue;
 					}
 					else if (((rectCheck.Intersects(player4Rect) && player4.alive) && (gameType == 1 || gameType == 2 || gameType == 3 || gameType == 4 || gameType == 6 || gameType == 7 || gameType == 8) && p1Team != p4Team) || ((rectCheck.Intersects(player4Rect) && player4.alive) && gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8))
 					{
@@ -268,7 +268,7 @@ namespace SpaceShooter
 							p4DeathHere(p4position);
 							p4position = p4Start;
 						}
-						return;
+						continue;
 					}
 					else if (((rectCheck.Intersects(player5Rect) && player5.alive) && keyBoardJoined >= 1 && (gameType == 1 || gameType == 2 || gameType == 3 || gameType == 4 || gameType == 6 || gameType == 7 || gameType == 8) && p1Team != p5Team) || ((rectCheck.Intersects(player5Rect) && player5.alive) && keyBoardJoined >= 1 && gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8))
 					{
@@ -291,7 +291,7 @@ namespace SpaceShooter
 							p5DeathHere(p5position);
 							p5position = p5Start;
 						}
-						return;
+						continue;
 					}
 					else if (((rectCheck.Intersects(player6Rect) && player6.alive) && keyBoardJoined == 2 && (gameType == 1 || gameType == 2 || gameType == 3 || gameType == 4 || gameType == 6 || gameType == 7 || gameType == 8) && p1Team != p6Team) || ((rectCheck.Intersects(player6Rect) && player6.alive) && keyBoardJoined == 2 && gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8))
 					{
@@ -314,7 +314,7 @@ namespace SpaceShooter
 							p6DeathHere(p6position);
 							p6position = p6Start;
 						}
-						return;
+						continue;
 					}
 
 					// Lifetime counts down only for bullets that hit nothing. A hit resets
