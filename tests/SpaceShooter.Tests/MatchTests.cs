@@ -273,25 +273,29 @@ namespace SpaceShooter.Tests
             foreach (var f in Routes.ToMatch(game, pad)) yield return f;
             game.Set("gameType", 8);                                        // Planet Defense
             game.Set("levelOfDifficulty", 1);
-            var aliens = game.Get<AlienMedium[]>("alienMedium");
-            var shots = game.Get<EnemyBullet[]>("enemyMediumBullet");
-            // Each shot belongs to the alien of the same number, the last one too.
+            var medium = game.Get<AlienMedium[]>("alienMedium");
+            var strong = game.Get<AlienStrong[]>("alienStrong");
+            // Each shot belongs to the alien of the same number, the last one too; a strong
+            // alien's shot costs one more.
+            foreach (var (shots, aimAtPlanet, cost) in new (EnemyBullet[], System.Action<int>, int)[] {
+                (game.Get<EnemyBullet[]>("enemyMediumBullet"), i => medium[i].targetChoice = 0, 3),
+                (game.Get<EnemyBullet[]>("enemyStrongBullet"), i => strong[i].targetChoice = 0, 4) })
             foreach (int i in new[] { 0, shots.Length - 1 })
             {
                 int health = game.Get<int>("planetHealth");
-                aliens[i].targetChoice = 0;
+                aimAtPlanet(i);
                 shots[i].alive = true;
                 shots[i].timeLeft = shots[i].life;
                 shots[i].velocity = Vector2.Zero;
                 shots[i].position = game.Get<Vector2>("planetPosition");
                 yield return 1;
                 Assert.False(shots[i].alive);
-                Assert.Equal(health - 3, game.Get<int>("planetHealth"));
+                Assert.Equal(health - cost, game.Get<int>("planetHealth"));
             }
         }
 
         [Fact]
-        public void APlayerShotDamagesAnAlien_AndTheKillPaysScoreAndCash()
+        public void AWeakAlienFliesIn_APlayerShotDamagesOneAlien_AndTheKillPaysScoreAndCash()
         {
             ScriptHost.Play(GetType(), nameof(AlienScript));
         }
@@ -302,10 +306,14 @@ namespace SpaceShooter.Tests
             foreach (var f in Routes.ToMatch(game, pad)) yield return f;
             var alien = game.Get<AlienWeak[]>("alienWeak")[0];
             var shot = game.Get<Bullet[]>("p1Bullet")[0];
+            game.Set("alienStartTimer", 5f);
             alien.alive = true;
             alien.health = 20;
-            alien.velocity = Vector2.Zero;
+            alien.angle = 0;
             alien.position = new Vector2(900, 500);
+            // Before the start timer runs out, a weak alien flies along its angle.
+            yield return 1;
+            Assert.True(alien.position.X > 900);
             int score = game.Get<int>("score1"), cash = game.Get<int>("cash1");
             foreach (bool killed in new[] { false, true })
             {
@@ -319,6 +327,30 @@ namespace SpaceShooter.Tests
             }
             Assert.Equal(score + game.Get<int>("pointsFromWeak"), game.Get<int>("score1"));
             Assert.Equal(cash + 1, game.Get<int>("cash1"));
+
+            // A minigun bullet over a swarm alien and a weak alien is spent on one of them.
+            var swarm = game.Get<AlienWeak[]>("alienSwarm")[0];
+            var weak = game.Get<AlienWeak[]>("alienWeak")[1];
+            int damage = game.Get<int>("MinigunDamage");
+            foreach (string minigun in new[] { "p1Minigun", "p2Minigun" })
+            {
+                foreach (var target in new[] { swarm, weak })
+                {
+                    target.alive = true;
+                    target.health = 100;
+                    target.speed = 0;
+                    target.position = new Vector2(600, 300);
+                }
+                yield return 2;                                             // their hit boxes follow
+                var bullet = game.Get<MinigunBullet[]>(minigun)[0];
+                bullet.alive = true;
+                bullet.timeLeft = bullet.life;
+                bullet.velocity = Vector2.Zero;
+                bullet.position = new Vector2(600, 300);
+                yield return 1;
+                Assert.False(bullet.alive);
+                Assert.Equal(200 - damage, swarm.health + weak.health);
+            }
         }
 
         [Fact]

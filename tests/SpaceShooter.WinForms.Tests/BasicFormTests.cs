@@ -133,6 +133,7 @@ public class BasicFormTests : IDisposable {
 		SetField("nScore", 7);
 		SetField("nEnemySpeed", 6);
 		PictureBox oldEnemy = Enemies[0];
+		int controls = form.Controls.Count;
 
 		for (int shown = 4; shown >= 1; shown--) {
 			form.StartGameTimer_Tick(form, EventArgs.Empty);
@@ -150,12 +151,18 @@ public class BasicFormTests : IDisposable {
 		Assert.Equal(new Point(275, 416), Player.Location);
 		Assert.True(oldEnemy.IsDisposed);
 		Assert.Equal(new Point(50, -50), Enemies[0].Location);
+		// The stars and shots of the last round are reused, not left behind.
+		Assert.Equal(controls, form.Controls.Count);
 	}
 
 	[Fact]
 	public void Space_PausesTheRound_WhilePauseBlinks_AndResumesIt() {
+		Key(Keys.Left, true);
 		Key(Keys.Space, false);
 		Assert.True(Field<bool>("bPaused"));
+		// An arrow key let go during the pause stops the ship.
+		Key(Keys.Left, false);
+		Assert.False(Field<Timer>("oLeftMoveTimer").Enabled);
 		int enemyTop = Enemies[0].Top, shotTop = Shots[0].Top, enemyShotTop = EnemyShots[0].Top;
 		form.MoveEnemiesTimer_Tick(form, EventArgs.Empty);
 		form.MoveMunitionsTimer_Tick(form, EventArgs.Empty);
