@@ -17,53 +17,53 @@ namespace SpaceShooter
             // back after being subtracted. For TL (40,30) and BR (1240,690) this gives Width 1240
             // and Height 690. The wrap tests below compare against these edge coordinates.
             Rectangle screenRect = new Rectangle((int)screenSizerTLpos.X, (int)screenSizerTLpos.Y, (int)(screenSizerBRpos.X - screenSizerTLpos.X + screenSizerTLpos.X), (int)(screenSizerBRpos.Y - screenSizerTLpos.Y + screenSizerTLpos.Y));
-            foreach (Bullet val in this.p3Bullet)
+            foreach (Bullet bullet in this.p3Bullet)
             {
                 // The reload countdown runs for every slot each frame, alive or not. It stops at 1
                 // and keeps setting reloaded from then on. A slot fired with reloadTime 0 starts
                 // at 0, and this check never sets reloaded for it again.
-                if (val.toReloaded > 1)
-                    val.toReloaded--;
-                else if (val.toReloaded == 1)
-                    val.reloaded = true;
+                if (bullet.toReloaded > 1)
+                    bullet.toReloaded--;
+                else if (bullet.toReloaded == 1)
+                    bullet.reloaded = true;
 
-                if (val.alive)
+                if (bullet.alive)
                 {
                     // X is added but Y is subtracted, so a positive velocity.Y moves the shot up
                     // the screen, matching the Sin/Cos setup in the fire methods.
-                    val.position.X += val.velocity.X;
-                    val.position.Y -= val.velocity.Y;
+                    bullet.position.X += bullet.velocity.X;
+                    bullet.position.Y -= bullet.velocity.Y;
 
                     // Horizontal wrap is inclusive on both edges. A shot exactly on the left edge
                     // jumps straight to the right edge.
-                    if (val.position.X >= screenRect.Width)
+                    if (bullet.position.X >= screenRect.Width)
                     {
-                        val.position.X = screenRect.X;
+                        bullet.position.X = screenRect.X;
                     }
-                    else if (val.position.X <= screenRect.X)
+                    else if (bullet.position.X <= screenRect.X)
                     {
-                        val.position.X = screenRect.Width;
+                        bullet.position.X = screenRect.Width;
                     }
 
                     // Vertical wrap uses >= at the bottom but strict < at the top, so a shot
                     // exactly on the top edge stays put for that frame.
-                    if (val.position.Y >= screenRect.Height)
+                    if (bullet.position.Y >= screenRect.Height)
                     {
-                        val.position.Y = screenRect.Y;
+                        bullet.position.Y = screenRect.Y;
                     }
-                    else if (val.position.Y < screenRect.Y)
+                    else if (bullet.position.Y < screenRect.Y)
                     {
-                        val.position.Y = screenRect.Height;
+                        bullet.position.Y = screenRect.Height;
                     }
 
                     // The hit box has its top-left corner at the bullet position, sized to the
                     // sprite and truncated to whole pixels.
-                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)val.position.X, (int)val.position.Y, val.sprite.Width, val.sprite.Height);
+                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)bullet.position.X, (int)bullet.position.Y, bullet.sprite.Width, bullet.sprite.Height);
 
                     #region player1 Dead
-                    // This only guards the first alien loop. Later groups run even after val.alive
+                    // This only guards the first alien loop. Later groups run even after bullet.alive
                     // turns false, as noted above.
-                    if (val.alive)
+                    if (bullet.alive)
                     {
                         //////////////////////////////////////////////
                         ///  Alien Collisions
@@ -78,10 +78,10 @@ namespace SpaceShooter
                                     // asteroids and ships alike. A 30-health target needs three
                                     // hits.
                                     alienSwarm[j].health -= 10;
-                                    val.alive = false;
+                                    bullet.alive = false;
                                     // Resetting timeLeft to life on every death gives the next
                                     // shot from this slot its full lifetime.
-                                    val.timeLeft = val.life;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienSwarm[j].health <= 0)
                                     {
                                         // Swarm kills pay the same as weak aliens, pointsFromWeak.
@@ -106,8 +106,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienWeakRect[j]))
                                 {
                                     alienWeak[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienWeak[j].health <= 0)
                                     {
                                         score3 += pointsFromWeak;
@@ -124,8 +124,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienMediumRect[j]))
                                 {
                                     alienMedium[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienMedium[j].health <= 0)
                                     {
                                         score3 += pointsFromMedium;
@@ -140,8 +140,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienStrongRect[j]))
                                 {
                                     alienStrong[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienStrong[j].health <= 0)
                                     {
                                         score3 += pointsFromStrong;
@@ -156,39 +156,39 @@ namespace SpaceShooter
                         //////////////////////////////////////////////
                         ///  Astroid collisions
                         //////////////////////////////////////////////
-                        foreach (AsteroidSmall val2 in this.asteroidSmall)
+                        foreach (AsteroidSmall asteroid in this.asteroidSmall)
                         {
                             // Asteroid hits only damage the rock. No score or cash is awarded
                             // here.
-                            if (bulletRect.Intersects(val2.rectangle) && val2.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val2.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
 
                         //////////////////////////////////////////////
-                        foreach (AsteroidMedium val3 in this.asteroidMedium)
+                        foreach (AsteroidMedium asteroid in this.asteroidMedium)
                         {
-                            if (bulletRect.Intersects(val3.rectangle) && val3.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val3.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
 
                         //////////////////////////////////////////////
-                        foreach (AsteroidBig val4 in this.asteroidBig)
+                        foreach (AsteroidBig asteroid in this.asteroidBig)
                         {
-                            if (bulletRect.Intersects(val4.rectangle) && val4.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val4.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
@@ -203,8 +203,8 @@ namespace SpaceShooter
                     //////////////////////////////////////////////
                     if (bulletRect.Intersects(p1ShieldRect) && p1ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         // Returning here leaves the whole method, not just this bullet. Bullets
                         // later in p3Bullet are not moved, aged or reload-ticked this frame, and
                         // no later shield or player is tested.
@@ -215,15 +215,15 @@ namespace SpaceShooter
                     // test shields 1, 2 and 4 only.
                     if (bulletRect.Intersects(p2ShieldRect) && p2ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         return;
                     }
 
                     if (bulletRect.Intersects(p4ShieldRect) && p4ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         return;
                     }
 
@@ -234,8 +234,8 @@ namespace SpaceShooter
                     {
                         // A hit on another ship always ends this method for the frame, whether or
                         // not the ship dies. Later bullets in the pool wait until the next call.
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player1.health -= 10;
                         if (player1.health <= 0)
                         {
@@ -268,8 +268,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player2Rect) && player2.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p3Team != p2Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player2.health -= 10;
                         if (player2.health <= 0)
                         {
@@ -294,8 +294,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player4Rect) && player4.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p3Team != p4Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player4.health -= 10;
                         if (player4.health <= 0)
                         {
@@ -322,8 +322,8 @@ namespace SpaceShooter
                     // those ships are never tested.
                     if (bulletRect.Intersects(player5Rect) && player5.alive && keyBoardJoined >= 1 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p3Team != p5Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player5.health -= 10;
                         if (player5.health <= 0)
                         {
@@ -346,8 +346,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player6Rect) && player6.alive && keyBoardJoined == 2 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p3Team != p6Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player6.health -= 10;
                         if (player6.health <= 0)
                         {
@@ -373,11 +373,11 @@ namespace SpaceShooter
                     // Lifetime only ticks down on frames where the bullet hit no ship or shield,
                     // since those paths return first. When it reaches 0, the slot frees for reuse
                     // with a full timer.
-                    val.timeLeft--;
-                    if (val.timeLeft <= 0)
+                    bullet.timeLeft--;
+                    if (bullet.timeLeft <= 0)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                     }
                 }
             }
@@ -393,46 +393,46 @@ namespace SpaceShooter
             // This matches the p3 version. Width and Height are the bottom-right coordinates,
             // equal to screenSizerBRpos.
             Rectangle screenRect = new Rectangle((int)screenSizerTLpos.X, (int)screenSizerTLpos.Y, (int)(screenSizerBRpos.X - screenSizerTLpos.X + screenSizerTLpos.X), (int)(screenSizerBRpos.Y - screenSizerTLpos.Y + screenSizerTLpos.Y));
-            foreach (Bullet val in this.p2Bullet)
+            foreach (Bullet bullet in this.p2Bullet)
             {
-                if (val.toReloaded > 1)
-                    val.toReloaded--;
-                else if (val.toReloaded == 1)
-                    val.reloaded = true;
+                if (bullet.toReloaded > 1)
+                    bullet.toReloaded--;
+                else if (bullet.toReloaded == 1)
+                    bullet.reloaded = true;
 
                 // This has the same movement, wrap, hit and return rules as p3BulletUpdate, with
                 // player 2 as the owner receiving score2, cash2 and the carrier role.
-                if (val.alive)
+                if (bullet.alive)
                 {
-                    val.position.X += val.velocity.X;
-                    val.position.Y -= val.velocity.Y;
+                    bullet.position.X += bullet.velocity.X;
+                    bullet.position.Y -= bullet.velocity.Y;
 
-                    if (val.position.X >= screenRect.Width)
+                    if (bullet.position.X >= screenRect.Width)
                     {
-                        val.position.X = screenRect.X;
+                        bullet.position.X = screenRect.X;
                     }
-                    else if (val.position.X <= screenRect.X)
+                    else if (bullet.position.X <= screenRect.X)
                     {
-                        val.position.X = screenRect.Width;
-                    }
-
-                    if (val.position.Y >= screenRect.Height)
-                    {
-                        val.position.Y = screenRect.Y;
-                    }
-                    else if (val.position.Y < screenRect.Y)
-                    {
-                        val.position.Y = screenRect.Height;
-
+                        bullet.position.X = screenRect.Width;
                     }
 
-                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)val.position.X, (int)val.position.Y, val.sprite.Width, val.sprite.Height);
+                    if (bullet.position.Y >= screenRect.Height)
+                    {
+                        bullet.position.Y = screenRect.Y;
+                    }
+                    else if (bullet.position.Y < screenRect.Y)
+                    {
+                        bullet.position.Y = screenRect.Height;
+
+                    }
+
+                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)bullet.position.X, (int)bullet.position.Y, bullet.sprite.Width, bullet.sprite.Height);
 
                     //////////////////////////////////////////////
                     ///   Do Things to everything it hit
                     //////////////////////////////////////////////
                     #region player1 Dead
-                    if (val.alive)
+                    if (bullet.alive)
                     {
                         //////////////////////////////////////////////
                         ///  Alien Collisions
@@ -444,8 +444,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienSwarmRect[j]))
                                 {
                                     alienSwarm[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienSwarm[j].health <= 0)
                                     {
                                         // Swarm kills pay pointsFromWeak to player 2.
@@ -466,8 +466,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienWeakRect[j]))
                                 {
                                     alienWeak[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienWeak[j].health <= 0)
                                     {
                                         score2 += pointsFromWeak;
@@ -481,8 +481,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienMediumRect[j]))
                                 {
                                     alienMedium[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienMedium[j].health <= 0)
                                     {
                                         score2 += pointsFromMedium;
@@ -497,8 +497,8 @@ namespace SpaceShooter
                                 if (bulletRect.Intersects(alienStrongRect[j]))
                                 {
                                     alienStrong[j].health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     if (alienStrong[j].health <= 0)
                                     {
                                         score2 += pointsFromStrong;
@@ -512,37 +512,37 @@ namespace SpaceShooter
                         //////////////////////////////////////////////
                         ///  Astroid collisions
                         //////////////////////////////////////////////
-                        foreach (AsteroidSmall val2 in this.asteroidSmall)
+                        foreach (AsteroidSmall asteroid in this.asteroidSmall)
                         {
-                            if (bulletRect.Intersects(val2.rectangle) && val2.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val2.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
 
                         //////////////////////////////////////////////
-                        foreach (AsteroidMedium val3 in this.asteroidMedium)
+                        foreach (AsteroidMedium asteroid in this.asteroidMedium)
                         {
-                            if (bulletRect.Intersects(val3.rectangle) && val3.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val3.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
 
                         //////////////////////////////////////////////
-                        foreach (AsteroidBig val4 in this.asteroidBig)
+                        foreach (AsteroidBig asteroid in this.asteroidBig)
                         {
-                            if (bulletRect.Intersects(val4.rectangle) && val4.alive)
+                            if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                             {
-                                val4.health -= 10;
-                                val.alive = false;
-                                val.timeLeft = val.life;
+                                asteroid.health -= 10;
+                                bullet.alive = false;
+                                bullet.timeLeft = bullet.life;
                                 break;
                             }
                         }
@@ -558,8 +558,8 @@ namespace SpaceShooter
                     //////////////////////////////////////////////
                     if (bulletRect.Intersects(p1ShieldRect) && p1ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         // Returning leaves the method, so the remaining p2 bullets skip movement,
                         // ageing and reload ticks this frame.
                         return;
@@ -567,15 +567,15 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(p3ShieldRect) && p3ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         return;
                     }
 
                     if (bulletRect.Intersects(p4ShieldRect) && p4ShieldOn)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         return;
                     }
 
@@ -584,8 +584,8 @@ namespace SpaceShooter
                     //////////////////////////////////////////////
                     if (bulletRect.Intersects(player1Rect) && player1.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8 ) || p2Team != p1Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player1.health -= 10;
                         if (player1.health <= 0)
                         {
@@ -612,8 +612,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player3Rect) && player3.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p2Team != p3Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player3.health -= 10;
                         if (player3.health <= 0)
                         {
@@ -638,8 +638,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player4Rect) && player4.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8 ) || p2Team != p4Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player4.health -= 10;
                         if (player4.health <= 0)
                         {
@@ -663,8 +663,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player5Rect) && player5.alive && keyBoardJoined >= 1 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p2Team != p5Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player5.health -= 10;
                         if (player5.health <= 0)
                         {
@@ -687,8 +687,8 @@ namespace SpaceShooter
 
                     if (bulletRect.Intersects(player6Rect) && player6.alive && keyBoardJoined == 2 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p2Team != p6Team))
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                         player6.health -= 10;
                         if (player6.health <= 0)
                         {
@@ -712,11 +712,11 @@ namespace SpaceShooter
                     #endregion
 
                     // Lifetime ages only on frames without a shield or ship hit.
-                    val.timeLeft--;
-                    if (val.timeLeft <= 0)
+                    bullet.timeLeft--;
+                    if (bullet.timeLeft <= 0)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                     }
                 }
             }
@@ -735,46 +735,46 @@ namespace SpaceShooter
         {
             // Width and Height again equal the bottom-right coordinates, used as the wrap edges.
             Rectangle screenRect = new Rectangle((int)screenSizerTLpos.X, (int)screenSizerTLpos.Y, (int)(screenSizerBRpos.X - screenSizerTLpos.X + screenSizerTLpos.X), (int)(screenSizerBRpos.Y - screenSizerTLpos.Y + screenSizerTLpos.Y));
-            foreach (Bullet val in this.p1Bullet)
+            foreach (Bullet bullet in this.p1Bullet)
             {
-                if (val.toReloaded > 1)
-                    val.toReloaded--;
-                else if (val.toReloaded == 1)
-                    val.reloaded = true;
+                if (bullet.toReloaded > 1)
+                    bullet.toReloaded--;
+                else if (bullet.toReloaded == 1)
+                    bullet.reloaded = true;
 
                 // Player 1's shots follow the same rules, with score1 and cash1 as rewards. The
                 // shield checks skip shield 1.
-                if (val.alive)
+                if (bullet.alive)
                 {
-                    val.position.X += val.velocity.X;
-                    val.position.Y -= val.velocity.Y;
+                    bullet.position.X += bullet.velocity.X;
+                    bullet.position.Y -= bullet.velocity.Y;
 
-                    if (val.position.X >= screenRect.Width)
+                    if (bullet.position.X >= screenRect.Width)
                     {
-                        val.position.X = screenRect.X;
+                        bullet.position.X = screenRect.X;
                     }
-                    else if (val.position.X <= screenRect.X)
+                    else if (bullet.position.X <= screenRect.X)
                     {
-                        val.position.X = screenRect.Width;
-                    }
-
-                    if (val.position.Y >= screenRect.Height)
-                    {
-                        val.position.Y = screenRect.Y;
-                    }
-                    else if (val.position.Y < screenRect.Y)
-                    {
-                        val.position.Y = screenRect.Height;
-
+                        bullet.position.X = screenRect.Width;
                     }
 
-                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)val.position.X, (int)val.position.Y, val.sprite.Width, val.sprite.Height);
+                    if (bullet.position.Y >= screenRect.Height)
+                    {
+                        bullet.position.Y = screenRect.Y;
+                    }
+                    else if (bullet.position.Y < screenRect.Y)
+                    {
+                        bullet.position.Y = screenRect.Height;
+
+                    }
+
+                    Microsoft.Xna.Framework.Rectangle bulletRect = new Microsoft.Xna.Framework.Rectangle((int)bullet.position.X, (int)bullet.position.Y, bullet.sprite.Width, bullet.sprite.Height);
 
                     //////////////////////////////////////////////
                     ///   Do Things to everything it hit
                     //////////////////////////////////////////////
                         #region player1 Dead
-                        if (val.alive)
+                        if (bullet.alive)
                         {
                             //////////////////////////////////////////////
                             ///  Alien Collisions
@@ -786,8 +786,8 @@ namespace SpaceShooter
                                     if (bulletRect.Intersects(alienSwarmRect[j]))
                                     {
                                         alienSwarm[j].health -= 10;
-                                        val.alive = false;
-                                        val.timeLeft = val.life;
+                                        bullet.alive = false;
+                                        bullet.timeLeft = bullet.life;
                                         if (alienSwarm[j].health <= 0)
                                         {
                                             score1 += pointsFromWeak;
@@ -805,8 +805,8 @@ namespace SpaceShooter
                                     if (bulletRect.Intersects(alienWeakRect[j]))
                                     {
                                         alienWeak[j].health -= 10;
-                                        val.alive = false;
-                                        val.timeLeft = val.life;
+                                        bullet.alive = false;
+                                        bullet.timeLeft = bullet.life;
                                         if (alienWeak[j].health <= 0)
                                         {
                                             score1 += pointsFromWeak;
@@ -820,8 +820,8 @@ namespace SpaceShooter
                                     if (bulletRect.Intersects(alienMediumRect[j]))
                                     {
                                         alienMedium[j].health -= 10;
-                                        val.alive = false;
-                                        val.timeLeft = val.life;
+                                        bullet.alive = false;
+                                        bullet.timeLeft = bullet.life;
                                         if (alienMedium[j].health <= 0)
                                         {
                                             score1 += pointsFromMedium;
@@ -836,8 +836,8 @@ namespace SpaceShooter
                                     if (bulletRect.Intersects(alienStrongRect[j]))
                                     {
                                         alienStrong[j].health -= 10;
-                                        val.alive = false;
-                                        val.timeLeft = val.life;
+                                        bullet.alive = false;
+                                        bullet.timeLeft = bullet.life;
                                         if (alienStrong[j].health <= 0)
                                         {
                                             score1 += pointsFromStrong;
@@ -851,37 +851,37 @@ namespace SpaceShooter
                             //////////////////////////////////////////////
                             ///  Astroid collisions
                             //////////////////////////////////////////////
-                            foreach (AsteroidSmall val2 in this.asteroidSmall)
+                            foreach (AsteroidSmall asteroid in this.asteroidSmall)
                             {
-                                if (bulletRect.Intersects(val2.rectangle) && val2.alive)
+                                if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                                 {
-                                    val2.health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    asteroid.health -= 10;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     break;
                                 }
                             }
 
                             //////////////////////////////////////////////
-                            foreach (AsteroidMedium val3 in this.asteroidMedium)
+                            foreach (AsteroidMedium asteroid in this.asteroidMedium)
                             {
-                                if (bulletRect.Intersects(val3.rectangle) && val3.alive)
+                                if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                                 {
-                                    val3.health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    asteroid.health -= 10;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     break;
                                 }
                             }
 
                             //////////////////////////////////////////////
-                            foreach (AsteroidBig val4 in this.asteroidBig)
+                            foreach (AsteroidBig asteroid in this.asteroidBig)
                             {
-                                if (bulletRect.Intersects(val4.rectangle) && val4.alive)
+                                if (bulletRect.Intersects(asteroid.rectangle) && asteroid.alive)
                                 {
-                                    val4.health -= 10;
-                                    val.alive = false;
-                                    val.timeLeft = val.life;
+                                    asteroid.health -= 10;
+                                    bullet.alive = false;
+                                    bullet.timeLeft = bullet.life;
                                     break;
                                 }
                             }
@@ -896,8 +896,8 @@ namespace SpaceShooter
                         //////////////////////////////////////////////
                         if (bulletRect.Intersects(p2ShieldRect) && p2ShieldOn)
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             // A shield block returns from the method, freezing the rest of
                             // p1Bullet until the next frame.
                             return;
@@ -905,15 +905,15 @@ namespace SpaceShooter
                         ///////////////////////
                         if (bulletRect.Intersects(p3ShieldRect) && p3ShieldOn)
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             return;
                         }
                         /////////////////////// 
                         if (bulletRect.Intersects(p4ShieldRect) && p4ShieldOn)
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             return;
                         }
 
@@ -922,8 +922,8 @@ namespace SpaceShooter
                         //////////////////////////////////////////////
                         if (bulletRect.Intersects(player2Rect) && player2.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p1Team != p2Team))
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             player2.health -= 10;
                             if (player2.health <= 0)
                             {
@@ -951,8 +951,8 @@ namespace SpaceShooter
                         ////////////////////
                         if (bulletRect.Intersects(player3Rect) && player3.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p1Team != p3Team))
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             player3.health -= 10;
                             if (player3.health <= 0)
                             {
@@ -976,8 +976,8 @@ namespace SpaceShooter
                         ////////////////////
                         if (bulletRect.Intersects(player4Rect) && player4.alive && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p1Team != p4Team))
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             player4.health -= 10;
                             if (player4.health <= 0)
                             {
@@ -1001,8 +1001,8 @@ namespace SpaceShooter
                         ////////////////////
                         if (bulletRect.Intersects(player5Rect) && player5.alive && keyBoardJoined >= 1 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p1Team != p5Team))
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             player5.health -= 10;
                             if (player5.health <= 0)
                             {
@@ -1025,8 +1025,8 @@ namespace SpaceShooter
                         ////////////////////
                         if (bulletRect.Intersects(player6Rect) && player6.alive && keyBoardJoined == 2 && ((gameType != 1 && gameType != 2 && gameType != 3 && gameType != 4 && gameType != 6 && gameType != 7 && gameType != 8) || p1Team != p6Team))
                         {
-                            val.alive = false;
-                            val.timeLeft = val.life;
+                            bullet.alive = false;
+                            bullet.timeLeft = bullet.life;
                             player6.health -= 10;
                             if (player6.health <= 0)
                             {
@@ -1051,11 +1051,11 @@ namespace SpaceShooter
                
                     // Shots that reach this point lose one tick. At 0 the slot frees and gets its
                     // full life back.
-                    val.timeLeft--;
-                    if (val.timeLeft <= 0)
+                    bullet.timeLeft--;
+                    if (bullet.timeLeft <= 0)
                     {
-                        val.alive = false;
-                        val.timeLeft = val.life;
+                        bullet.alive = false;
+                        bullet.timeLeft = bullet.life;
                     }
                 }
             }
