@@ -12,9 +12,8 @@ namespace SpaceShooter
 		{
 			this.rotation = 0f;
 			this.sprite = loadedTexture;
-			// Integer division happens before the float cast, so an odd width of 33 gives a center
-			// x of 16, not 16.5.
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			// Integer division, so an odd width of 33 gives a center x of 16, not 16.5.
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 		public Texture2D sprite;
 		public Vector2 velocity = new Vector2(0f, 0f);
@@ -75,7 +74,7 @@ namespace SpaceShooter
 			this.sprite = loadedTexture;
 			// The center is taken from the full sprite, not from flameTextRect or a smoke frame,
 			// so it is the rotation origin of the whole ship texture.
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 			// Each of the five smoke entries gets its own Smoke instance, all sharing one smoke
 			// texture and a 60x60 first frame.
 			for (int i = 0; i < 5; i++)
@@ -189,7 +188,7 @@ namespace SpaceShooter
 		public AlienWeak(Texture2D loadedTexture)
 		{
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public Texture2D sprite;
@@ -266,7 +265,7 @@ namespace SpaceShooter
 		public AsteroidMedium(Texture2D loadedTexture)
 		{
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public float rotation;
@@ -301,7 +300,7 @@ namespace SpaceShooter
 		public Mines(Texture2D loadedTexture)
 		{
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public Texture2D sprite;
@@ -333,7 +332,7 @@ namespace SpaceShooter
 		public AsteroidBig(Texture2D loadedTexture)
 		{
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public float rotation;
@@ -373,7 +372,7 @@ namespace SpaceShooter
 		{
 			this.rotation = 0f;
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public Texture2D sprite;
@@ -413,7 +412,7 @@ namespace SpaceShooter
 		{
 			this.rotation = 0f;
 			this.sprite = loadedTexture;
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height / 2));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height / 2);
 		}
 
 		public Texture2D sprite;
@@ -439,7 +438,7 @@ namespace SpaceShooter
 			this.sprite = loadedTexture;
 			// The origin sits 10 pixels below the sprite's bottom edge rather than at its middle,
 			// so rotation pivots around a point outside the image.
-			this.center = new Vector2((float)(this.sprite.Width / 2), (float)(this.sprite.Height + 10));
+			this.center = new Vector2(this.sprite.Width / 2, this.sprite.Height + 10);
 		}
 
 		public Texture2D sprite;

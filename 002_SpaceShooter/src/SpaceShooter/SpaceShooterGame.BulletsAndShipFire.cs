@@ -1091,7 +1091,7 @@ namespace SpaceShooter
                     // Sin feeds X and Cos feeds Y, with Y later subtracted. Rotation 0 moves
                     // straight up at bulletSpeed, and rotation pi/2 moves right, giving
                     // (bulletSpeed, 0).
-                    p4Bullet[i].velocity = new Vector2((float)Math.Sin((double)p4Bullet[i].rotation) * bulletSpeed, (float)Math.Cos((double)p4Bullet[i].rotation) * bulletSpeed);
+                    p4Bullet[i].velocity = new Vector2((float)Math.Sin(p4Bullet[i].rotation) * bulletSpeed, (float)Math.Cos(p4Bullet[i].rotation) * bulletSpeed);
                     break;
                 }
             }
@@ -1113,7 +1113,7 @@ namespace SpaceShooter
                     p3Bullet[i].rotation = player3.rotation;
                     // At rotation 0 this gives (0, bulletSpeed), which the update turns into
                     // upward motion.
-                    p3Bullet[i].velocity = new Vector2((float)Math.Sin((double)p3Bullet[i].rotation) * bulletSpeed, (float)Math.Cos((double)p3Bullet[i].rotation) * bulletSpeed);
+                    p3Bullet[i].velocity = new Vector2((float)Math.Sin(p3Bullet[i].rotation) * bulletSpeed, (float)Math.Cos(p3Bullet[i].rotation) * bulletSpeed);
                     break;
                 }
             }
@@ -1132,7 +1132,7 @@ namespace SpaceShooter
                     p2Bullet[i].toReloaded = p2Bullet[i].reloadTime;
                     p2Bullet[i].reloaded = false;
                     p2Bullet[i].rotation = player2.rotation;
-                    p2Bullet[i].velocity = new Vector2((float)Math.Sin((double)p2Bullet[i].rotation) * bulletSpeed, (float)Math.Cos((double)p2Bullet[i].rotation) * bulletSpeed);
+                    p2Bullet[i].velocity = new Vector2((float)Math.Sin(p2Bullet[i].rotation) * bulletSpeed, (float)Math.Cos(p2Bullet[i].rotation) * bulletSpeed);
                     break;
                 }
             }
@@ -1154,7 +1154,7 @@ namespace SpaceShooter
                     p1Bullet[i].toReloaded = p1Bullet[i].reloadTime;
                     p1Bullet[i].reloaded = false;
                     p1Bullet[i].rotation = player1.rotation;
-                    p1Bullet[i].velocity = new Vector2((float)Math.Sin((double)p1Bullet[i].rotation) * bulletSpeed, (float)Math.Cos((double)p1Bullet[i].rotation) * bulletSpeed);
+                    p1Bullet[i].velocity = new Vector2((float)Math.Sin(p1Bullet[i].rotation) * bulletSpeed, (float)Math.Cos(p1Bullet[i].rotation) * bulletSpeed);
 
                     break;
                 }
