@@ -30,11 +30,11 @@ public class JobTests
         Assert.False(Settings.Fullscreen);
         Assert.Contains("Fullscreen=0", RaylibGame.ConfigText());
 
-        // Salir, just below the entry the mouse left highlighted, closes the window; the loop
-        // then ends without drawing on it.
+        // Salir, just below the entry the mouse left highlighted, closes the window; Game.Run's
+        // loop then ends without drawing on it.
         game.Press(KeyboardKey.Down);
         game.Play(KeyboardKey.Enter);
-        game.Frames(1);
+        game.Game.Run();
         Assert.False(Raylib.IsWindowReady());
         Assert.True(Raylib.WindowShouldClose());
     }
